@@ -960,7 +960,7 @@ namespace DOSBoxConf {
         /// <summary>
         /// Empty or null values are filled with defaults before formatting so that no key is
         /// written blank. sai and aspect are left as they are, because an empty sai is a valid part
-        /// of the scaler name.
+        /// of the scaler name, and so is the empty render that SaI stores.
         /// </summary>
         private static void WriteConf() {
             if (!capturesInFolder.HasValue) {
@@ -972,7 +972,7 @@ namespace DOSBoxConf {
             if (string.IsNullOrEmpty(output)) {
                 output = "overlay";
             }
-            if (string.IsNullOrEmpty(render)) {
+            if (string.IsNullOrEmpty(render) && sai != "sai") {
                 render = "normal";
             }
             if (string.IsNullOrEmpty(windowSize)) {

@@ -10,10 +10,10 @@ namespace DOSBoxLauncher
 	{
 		public static string assembPath = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
 		/// <summary>
-		/// CodeBase is a URI, so AbsolutePath keeps spaces escaped as %20; only that escape is
-		/// undone here, so other escaped characters in the install path stay escaped.
+		/// CodeBase is a URI, so AbsolutePath keeps spaces and other characters escaped, as %20
+		/// and the like; every escape is undone here.
 		/// </summary>
-		public static string gamePath = Path.GetDirectoryName(assembPath).Replace("%20", " ");
+		public static string gamePath = Uri.UnescapeDataString(Path.GetDirectoryName(assembPath));
 		static void Main(string[] args)
 		{
 			if (File.Exists(gamePath + @"\dosbox.conf"))

@@ -10,10 +10,10 @@ namespace DOSBoxLauncher
     {
         static string assembPath = new System.Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
-        /// CodeBase is a URI, so AbsolutePath leaves spaces as "%20"; only that escape is undone
-        /// here.
+        /// CodeBase is a URI, so AbsolutePath leaves spaces as "%20" and other characters escaped
+        /// too; every escape is undone here.
         /// </summary>
-        static string gamePath = System.IO.Path.GetDirectoryName(assembPath).Replace("%20", " ");
+        static string gamePath = System.Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(assembPath));
         static string dbPath = gamePath + "\\DOSBox\\dosbox.exe";
         static string sciAudioPath = gamePath + "\\sciAudio\\sciAudio.exe";
         static string commandCON = gamePath + "\\sciAudio\\COMMAND.CON";
@@ -66,9 +66,6 @@ namespace DOSBoxLauncher
                         // Blocks until the emulator closes, so the helper is told to exit only
                         // after the game ends.
                         dosBoxProc.WaitForExit();
-                        // Skipped when the emulator fails to start, because the exception jumps to
-                        // the log write and the helper keeps running.
-                        sciAudioClose();
                     }
                     catch(System.ComponentModel.Win32Exception e) {
                         using(StreamWriter errLog = new StreamWriter(gamePath + "\\error.log", true))
@@ -77,6 +74,9 @@ namespace DOSBoxLauncher
                             errLog.WriteLine("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + e.Message);
                         }
                     }
+                    // Runs after the log write too, so the helper is told to exit even when the
+                    // emulator fails to start.
+                    sciAudioClose();
                     
                 } else {
                     //SHOW MessageBox IF DOSBOX.EXE IS NOT FOUND

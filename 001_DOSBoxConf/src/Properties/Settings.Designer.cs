@@ -15,7 +15,7 @@ namespace DOSBoxConf.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Overlay")]
+        [global::System.Configuration.DefaultSettingValueAttribute("overlay")]
         public string output {
             get {
                 return ((string)(this["output"]));
@@ -39,7 +39,7 @@ namespace DOSBoxConf.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("normal2x")]
+        [global::System.Configuration.DefaultSettingValueAttribute("normal")]
         public string render {
             get {
                 return ((string)(this["render"]));
