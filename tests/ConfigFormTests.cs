@@ -77,6 +77,12 @@ namespace DOSBoxConf.Tests {
             Check(form, "advmameRB");
             Press(form, "applyBtn");
             Assert.Contains("scaler= advmame2x\r\n", Conf());
+            Check(form, "largeRB", "supersaiRB");
+            Press(form, "applyBtn");
+            Assert.Contains("scaler= super2xsai\r\n", Conf());
+            Check(form, "supereagleRB");
+            Press(form, "applyBtn");
+            Assert.Contains("scaler= supereagle\r\n", Conf());
             Assert.True(form.Visible);
             Press(form, "cancelBtn");
         }
@@ -84,13 +90,13 @@ namespace DOSBoxConf.Tests {
         [Fact]
         public void OkSavesChoicesForNextOpen() {
             configForm form = Open();
-            Check(form, "openGLRB", "hqRB", "smallRB", "fullScreenChkBox");
+            Check(form, "openGLRB", "supersaiRB", "smallRB", "fullScreenChkBox");
             Press(form, "okBtn");
             Assert.True(form.IsDisposed);
             Assert.Contains("output= opengl\r\n", Conf());
             settings.Reload();
             configForm next = Open();
-            Assert.True(AllChecked(next, "openGLRB", "hqRB", "smallRB", "fullScreenChkBox"));
+            Assert.True(AllChecked(next, "openGLRB", "supersaiRB", "smallRB", "fullScreenChkBox"));
             next.Dispose();
         }
 

@@ -671,7 +671,8 @@ namespace DOSBoxConf {
 
             string savedSai = Settings.Default.sai;
             if (savedSai != null) {
-                saiRB.Checked = savedSai == "sai";
+                // Super SaI stores sai as "sai" too, so its render keeps SaI from taking its place.
+                saiRB.Checked = savedSai == "sai" && savedRender != "super";
             }
             // An empty render counts as SaI only when sai is "sai", which matches what
             // SetScaler("", "sai") stores. Any other empty render falls back to Normal.
@@ -736,6 +737,8 @@ namespace DOSBoxConf {
                 Settings.Default.autoLock = autoLock;
                 Settings.Default.fullScreen = fullScreen;
             }
+            // Cleared so that a dialog opened again in this process saves on OK.
+            isCancel = false;
             Settings.Default.Save();
         }
 
@@ -989,7 +992,8 @@ namespace DOSBoxConf {
             }
 
             // The scaler value is render, then windowSize, then sai, joined with nothing between
-            // them. So "normal" + "3x" + "" gives "normal3x", and "" + "2x" + "sai" gives "2xsai".
+            // them. So "normal" + "3x" + "" gives "normal3x". SaI and Super SaI exist only at 2x
+            // ("2xsai", "super2xsai") and SuperEagle takes no size, whatever the window.
             // A null gameCD adds nothing, so the mount line stays "mount c .".
             string conf = string.Concat(new string[] {
                 "[sdl]\r\noutput= ", output,
@@ -999,7 +1003,7 @@ namespace DOSBoxConf {
                 "\r\n\r\n[dosbox]\r\nmachine= ", gameMachine,
                 "\r\ncaptures= ", gameCaptures,
                 "\r\n\r\n[render]\r\naspect= ", aspect,
-                "\r\nscaler= ", render, windowSize, sai,
+                "\r\nscaler= ", render, sai == "sai" ? "2x" : render == "supereagle" ? "" : windowSize, sai,
                 "\r\n\r\n[cpu]\r\ncore= ", gameCore,
                 "\r\ncycles= ", gameCycles,
                 "\r\n\r\n[autoexec]\r\ncls\r\n@ECHO OFF\r\nmount c .", gameCD,
