@@ -47,8 +47,8 @@ namespace DOSBoxLauncher.Tests {
         }
 
         [Fact]
-        public void Launcher002StartsEmulatorWithConfPath() {
-            string game = GameFolder("002_DOSBoxLauncher", true);
+        public void LauncherStartsEmulatorWithConfPath() {
+            string game = GameFolder("DOSBoxLauncher", true);
             string output = Run(game, 20000);
             Assert.Contains("DOSBox stand-in: -conf " + game + "\\dosbox.conf\n", output);
             Assert.Contains("output= opengl\n", output);
@@ -56,22 +56,22 @@ namespace DOSBoxLauncher.Tests {
         }
 
         [Fact]
-        public void Launcher002WithoutConfStartsNothing() {
-            string output = Run(GameFolder("002_DOSBoxLauncher", false), 3000);
+        public void LauncherWithoutConfStartsNothing() {
+            string output = Run(GameFolder("DOSBoxLauncher", false), 3000);
             Assert.DoesNotContain("DOSBox stand-in", output);
         }
 
         [Fact]
-        public void Launcher003StartsHelperAndEmulatorThenTellsHelperToExit() {
-            string output = Run(GameFolder("003_DOSBoxLauncher", true), 20000);
+        public void SciAudioLauncherStartsHelperAndEmulatorThenTellsHelperToExit() {
+            string output = Run(GameFolder("DOSBoxLauncher.sciAudio", true), 20000);
             Assert.Contains("sciAudio stand-in: started", output);
             Assert.Contains("DOSBox stand-in: -conf dosbox.conf\n", output);
             Assert.Matches("program= GAME.EXE\n(.|\n)*sciAudio stand-in: exit command read", output);
         }
 
         [Fact]
-        public void Launcher003LogsFailedEmulatorStartAndStillTellsHelperToExit() {
-            string game = GameFolder("003_DOSBoxLauncher", true);
+        public void SciAudioLauncherLogsFailedEmulatorStartAndStillTellsHelperToExit() {
+            string game = GameFolder("DOSBoxLauncher.sciAudio", true);
             File.WriteAllText(Path.Combine(game, "DOSBox", "dosbox.exe"), "not a program");
             string output = Run(game, 20000);
             Assert.Contains("Error: ", File.ReadAllText(Path.Combine(game, "error.log")));
