@@ -36,7 +36,7 @@ namespace DOSBoxConf {
         private RadioButton advmameRB;
         private RadioButton normalRB;
         private RadioButton noneRB;
-        private GroupBox groupBox17;
+        private GroupBox windowSizeGroupBox;
         private RadioButton largeRB;
         private RadioButton smallRB;
         private Button defaultsBtn;
@@ -45,7 +45,7 @@ namespace DOSBoxConf {
         internal Button cancelBtn;
         private ToolTip toolTip;
         private CheckBox aspectChkBox;
-        private TextBox textBox1;
+        private TextBox hintTextBox;
         private Timer timer;
         private CheckBox capturesChkBox;
 
@@ -115,7 +115,7 @@ namespace DOSBoxConf {
             this.advmameRB = new RadioButton();
             this.normalRB = new RadioButton();
             this.noneRB = new RadioButton();
-            this.groupBox17 = new GroupBox();
+            this.windowSizeGroupBox = new GroupBox();
             this.largeRB = new RadioButton();
             this.smallRB = new RadioButton();
             this.defaultsBtn = new Button();
@@ -123,13 +123,13 @@ namespace DOSBoxConf {
             this.okBtn = new Button();
             this.cancelBtn = new Button();
             this.toolTip = new ToolTip(this.components);
-            this.textBox1 = new TextBox();
+            this.hintTextBox = new TextBox();
             this.timer = new Timer(this.components);
             this.capturesChkBox = new CheckBox();
             this.outputGroupBox.SuspendLayout();
             this.sdlGroupBox.SuspendLayout();
             this.renderGroupBox.SuspendLayout();
-            this.groupBox17.SuspendLayout();
+            this.windowSizeGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // outputGroupBox
@@ -475,18 +475,18 @@ namespace DOSBoxConf {
             this.noneRB.MouseLeave += new EventHandler(this.noneRB_MouseLeave);
             this.noneRB.MouseHover += new EventHandler(this.noneRB_MouseHover);
             // 
-            // groupBox17
+            // windowSizeGroupBox
             // 
-            this.groupBox17.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.groupBox17.Controls.Add(this.largeRB);
-            this.groupBox17.Controls.Add(this.smallRB);
-            this.groupBox17.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.groupBox17.Location = new Point(12, 218);
-            this.groupBox17.Name = "groupBox17";
-            this.groupBox17.Size = new Size(203, 48);
-            this.groupBox17.TabIndex = 5;
-            this.groupBox17.TabStop = false;
-            this.groupBox17.Text = "Window Size";
+            this.windowSizeGroupBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.windowSizeGroupBox.Controls.Add(this.largeRB);
+            this.windowSizeGroupBox.Controls.Add(this.smallRB);
+            this.windowSizeGroupBox.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.windowSizeGroupBox.Location = new Point(12, 218);
+            this.windowSizeGroupBox.Name = "windowSizeGroupBox";
+            this.windowSizeGroupBox.Size = new Size(203, 48);
+            this.windowSizeGroupBox.TabIndex = 5;
+            this.windowSizeGroupBox.TabStop = false;
+            this.windowSizeGroupBox.Text = "Window Size";
             // 
             // largeRB
             // 
@@ -566,16 +566,16 @@ namespace DOSBoxConf {
             this.cancelBtn.UseVisualStyleBackColor = true;
             this.cancelBtn.Click += new EventHandler(this.btnCancel_Click);
             // 
-            // textBox1
+            // hintTextBox
             // 
-            this.textBox1.BorderStyle = BorderStyle.None;
-            this.textBox1.Location = new Point(18, 272);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.ReadOnly = true;
-            this.textBox1.Size = new Size(249, 26);
-            this.textBox1.TabIndex = 20;
-            this.textBox1.Text = "Hover the cursor over a setting to see its description (CTRL + click for more information)";
+            this.hintTextBox.BorderStyle = BorderStyle.None;
+            this.hintTextBox.Location = new Point(18, 272);
+            this.hintTextBox.Multiline = true;
+            this.hintTextBox.Name = "hintTextBox";
+            this.hintTextBox.ReadOnly = true;
+            this.hintTextBox.Size = new Size(249, 26);
+            this.hintTextBox.TabIndex = 20;
+            this.hintTextBox.Text = "Hover the cursor over a setting to see its description (CTRL + click for more information)";
             // 
             // timer
             // 
@@ -603,11 +603,11 @@ namespace DOSBoxConf {
             this.Controls.Add(this.cancelBtn);
             this.Controls.Add(this.noneRB);
             this.Controls.Add(this.defaultsBtn);
-            this.Controls.Add(this.groupBox17);
+            this.Controls.Add(this.windowSizeGroupBox);
             this.Controls.Add(this.renderGroupBox);
             this.Controls.Add(this.outputGroupBox);
             this.Controls.Add(this.sdlGroupBox);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.hintTextBox);
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.MaximumSize = new Size(450, 380);
             this.MinimumSize = new Size(450, 380);
@@ -622,8 +622,8 @@ namespace DOSBoxConf {
             this.sdlGroupBox.PerformLayout();
             this.renderGroupBox.ResumeLayout(false);
             this.renderGroupBox.PerformLayout();
-            this.groupBox17.ResumeLayout(false);
-            this.groupBox17.PerformLayout();
+            this.windowSizeGroupBox.ResumeLayout(false);
+            this.windowSizeGroupBox.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -940,7 +940,7 @@ namespace DOSBoxConf {
             if (rgbRB.Checked) SetScaler("rgb", "");
             if (scanRB.Checked) SetScaler("scan", "");
 
-            // smallRB and largeRB share groupBox17, so at most one of these blocks runs.
+            // smallRB and largeRB share windowSizeGroupBox, so at most one of these blocks runs.
             if (smallRB.Checked) {
                 windowSize = "2x";
                 windowResolution = "640x480";
