@@ -44,7 +44,6 @@ namespace DOSBoxLauncher
                 catch(System.ComponentModel.Win32Exception e) {
                     using(StreamWriter errLog = new StreamWriter(gamePath + "\\error.log", true))
                         {
-                            string err = "Error: " + e.Message;
                             errLog.WriteLine("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + e.Message);
                         }
                 }
@@ -70,7 +69,6 @@ namespace DOSBoxLauncher
                     catch(System.ComponentModel.Win32Exception e) {
                         using(StreamWriter errLog = new StreamWriter(gamePath + "\\error.log", true))
                         {
-                            string err = "Error: " + e.Message;
                             errLog.WriteLine("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + e.Message);
                         }
                     }
